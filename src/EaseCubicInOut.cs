@@ -1,0 +1,10 @@
+public class EaseCubicInOut : IAnimationEase
+{
+    public float ApplyEasing(float time)
+    {
+        // Time scaled to 0..2; t = 0.25 gives 0.5 * 0.5^3 = 0.0625.
+        if ((time /= 0.5f) < 1)
+            return 0.5f * time * time * time;
+        return 0.5f * ((time -= 2) * time * time + 2);
+    }
+}
