@@ -11,9 +11,9 @@ public static class AnimationExtensions
     /// </summary>
     public static AnimationBehaviour PlayAnimation(
         this MonoBehaviour monoBehaviour, string name, float delay, float duration, AnimationEaseType easeType,
-        AnimationBehaviour.OnAnimationStart startCallback = null, AnimationBehaviour.OnAnimationUpdate updateCallback = null,
+        AnimationBehaviour.OnAnimationStart startCallback = null, AnimationBehaviour.OnAnimationUpdate onUpdate = null,
         AnimationBehaviour.OnAnimationDone doneCallback = null, AnimationBehaviour.OnAnimationCancel cancelCallback = null,
-        AnimationBehaviour.OnAnimationFinish finishCallback = null, bool unique = true, bool inverted = false)
+        AnimationBehaviour.OnAnimationFinish finishCallback = null, bool unique = true, bool reversed = false)
     {
         // With unique true, any animation of the same name on this GameObject is destroyed first,
         // with no cancel or finish callbacks.
@@ -22,12 +22,12 @@ public static class AnimationExtensions
         anim.Delay = delay;
         anim.Duration = duration;
         anim.StartCallback = startCallback;
-        anim.UpdateCallback = updateCallback;
+        anim.UpdateCallback = onUpdate;
         anim.DoneCallback = doneCallback;
         anim.CancelCallback = cancelCallback;
         anim.FinishCallback = finishCallback;
         anim.AnimationEase = AnimationManager.FunctionFromEaseType(easeType);
-        anim.Inverted = inverted;
+        anim.Inverted = reversed;
 
         // Play comes after every field is set, because an undelayed start calls the start and
         // update callbacks at once.
@@ -41,20 +41,20 @@ public static class AnimationExtensions
     /// </summary>
     public static AnimationBehaviour PlayAnimation(
         this MonoBehaviour monoBehaviour, string name, float duration, AnimationEaseType easeType,
-        AnimationBehaviour.OnAnimationStart startCallback = null, AnimationBehaviour.OnAnimationUpdate updateCallback = null,
+        AnimationBehaviour.OnAnimationStart startCallback = null, AnimationBehaviour.OnAnimationUpdate onUpdate = null,
         AnimationBehaviour.OnAnimationDone doneCallback = null, AnimationBehaviour.OnAnimationCancel cancelCallback = null,
-        AnimationBehaviour.OnAnimationFinish finishCallback = null, bool unique = true, bool inverted = false)
+        AnimationBehaviour.OnAnimationFinish finishCallback = null, bool unique = true, bool reversed = false)
     {
         AnimationBehaviour anim = AnimationManager.Main.AddAnimation(monoBehaviour, name, unique);
 
         anim.Duration = duration;
         anim.StartCallback = startCallback;
-        anim.UpdateCallback = updateCallback;
+        anim.UpdateCallback = onUpdate;
         anim.DoneCallback = doneCallback;
         anim.CancelCallback = cancelCallback;
         anim.FinishCallback = finishCallback;
         anim.AnimationEase = AnimationManager.FunctionFromEaseType(easeType);
-        anim.Inverted = inverted;
+        anim.Inverted = reversed;
 
         anim.Play();
 

@@ -10,7 +10,7 @@ public class CameraManager : MonoBehaviour
     /// </summary>
     public static CameraManager Main
     {
-        get { return _main ?? (_main = FindObjectOfType<CameraManager>()); }
+        get { return _main != null ? _main : (_main = FindObjectOfType<CameraManager>()); }
     }
 
     public Transform CameraContainer

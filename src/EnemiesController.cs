@@ -11,7 +11,7 @@ public class EnemiesController : MonoBehaviour
     {
         get
         {
-            return _main ?? (_main = FindObjectOfType<EnemiesController>());
+            return _main != null ? _main : (_main = FindObjectOfType<EnemiesController>());
         }
     }
 

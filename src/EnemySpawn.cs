@@ -9,9 +9,8 @@ public class EnemySpawn : MonoBehaviour
     static EnemySpawn _main;
 
     public static EnemySpawn Main { get {
-            // Lazily found and cached; a destroyed instance is not re-found because ?? does not
-            // use Unity's null check.
-            return _main ?? (_main = FindObjectOfType<EnemySpawn>());
+            // Lazily found and cached; a destroyed instance is found anew.
+            return _main != null ? _main : (_main = FindObjectOfType<EnemySpawn>());
         } }
 
     [SerializeField]

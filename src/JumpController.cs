@@ -26,6 +26,10 @@ public class JumpController : MonoBehaviour
         {
             StartJumping();
         }
+        else if (Input.GetButtonUp("Fire2"))
+        {
+            StopJumping();
+        }
     }
 
     void StartJumping()

@@ -7,7 +7,7 @@ public class MusicPlayer : MonoBehaviour
 {
     static MusicPlayer _main;
     public static MusicPlayer Main { get {
-            return _main ?? (_main = FindObjectOfType<MusicPlayer>());
+            return _main != null ? _main : (_main = FindObjectOfType<MusicPlayer>());
         } }
 
     public AudioSource NormalMusic, DespairMusic;

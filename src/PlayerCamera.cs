@@ -7,7 +7,7 @@ public class PlayerCamera : MonoBehaviour
 
     public static PlayerCamera Main
     {
-        get { return _main ?? (_main = FindObjectOfType<PlayerCamera>()); }
+        get { return _main != null ? _main : (_main = FindObjectOfType<PlayerCamera>()); }
     }
 
     public bool EnableFrontCamera

@@ -9,7 +9,7 @@ public class SlowMotionFocus : MonoBehaviour {
 	static public SlowMotionFocus Main
 	{
 		// Looked up once and cached; it resolves to null when no instance exists in the scene.
-		get{ return _main ?? (_main = FindObjectOfType<SlowMotionFocus>()); }
+		get{ return _main != null ? _main : (_main = FindObjectOfType<SlowMotionFocus>()); }
 	}
 
 	// Use this for initialization
