@@ -48,14 +48,16 @@ public static class Program
 
     /// <summary>
     /// Button and key names are held; "Vertical=1" sets an axis; "mouse=X,Y" moves the mouse, which
-    /// stays there; "click=Name" clicks the UI button of that name in the first frame.
+    /// stays there; "click=Name", last on the line, clicks the UI button of that name in the first
+    /// frame.
     /// </summary>
     public static void Play(string line)
     {
-        string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        int clickAt = line.IndexOf("click=");
+        string click = clickAt < 0 ? null : line.Substring(clickAt + 6).Trim();
+        string[] words = (clickAt < 0 ? line : line.Substring(0, clickAt)).Split(' ', StringSplitOptions.RemoveEmptyEntries);
         var held = new List<string>();
         var axes = new Dictionary<string, float>();
-        string click = null;
 
         foreach (string word in words.Skip(1))
         {
@@ -67,8 +69,6 @@ public static class Program
                 float[] point = pair[1].Split(',').Select(p => float.Parse(p, CultureInfo.InvariantCulture)).ToArray();
                 _mousePosition = new Vector3(point[0], point[1], 0);
             }
-            else if (pair[0] == "click")
-                click = pair[1];
             else
                 axes[pair[0]] = float.Parse(pair[1], CultureInfo.InvariantCulture);
         }
