@@ -32,7 +32,7 @@ static class Play
     }
 
     /// <summary>
-    /// Lets the scene's spawner make its next enemy at this point, in the next frame.
+    /// Lets the scene's spawner make its next enemy at this point, then holds it back.
     /// </summary>
     public static Enemy SpawnEnemy(Vector3 position)
     {
@@ -40,8 +40,10 @@ static class Play
         var point = new GameObject("Test Spawn Point").transform;
         point.position = position;
         GameScenes.Set(spawn, "_spawnLocations", new List<Transform> { point });
+        Lines("1");
         GameScenes.Set(spawn, "_timer", 0f);
         Lines("1");
+        GameScenes.Set(spawn, "_timer", 1000f);
         return Object.FindObjectsOfType<Enemy>().Last();
     }
 }
