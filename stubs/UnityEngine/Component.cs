@@ -63,22 +63,9 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        bool _enabled = true;
-
         internal bool _awoken, _started;
 
-        public bool enabled
-        {
-            get { return _enabled; }
-            set
-            {
-                bool wasEnabled = _enabled;
-                _enabled = value;
-
-                if (!wasEnabled && value && _awoken && gameObject.activeInHierarchy)
-                    Host.Send(this, "OnEnable");
-            }
-        }
+        public bool enabled { get; set; } = true;
 
         internal override void Reset()
         {
