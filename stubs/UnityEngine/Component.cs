@@ -57,7 +57,6 @@ namespace UnityEngine
         /// </summary>
         internal virtual void Reset()
         {
-            _destroyed = false;
         }
     }
 

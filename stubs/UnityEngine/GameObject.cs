@@ -77,7 +77,7 @@ namespace UnityEngine
 
         public T[] GetComponents<T>()
         {
-            return _components.Where(c => !c._destroyed).OfType<T>().ToArray();
+            return _components.OfType<T>().ToArray();
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace UnityEngine
         /// </summary>
         public static GameObject FindGameObjectWithTag(string tag)
         {
-            return Host.Objects.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy && !o._destroyed);
+            return Host.Objects.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy);
         }
     }
 }

@@ -131,7 +131,7 @@ namespace UnityEngine
         /// </summary>
         public static T[] FindObjectsOfType<T>() where T : Component
         {
-            return Host.Components.OfType<T>().Where(c => c != null && c.gameObject.activeInHierarchy).ToArray();
+            return Host.Components.OfType<T>().Where(c => c.gameObject.activeInHierarchy).ToArray();
         }
 
         public static void DontDestroyOnLoad(Object target)

@@ -12,7 +12,7 @@ namespace UnityEngine
 
         public bool isTrigger;
 
-        internal virtual float radius { get; set; } = 0.5f;
+        internal float radius { get; set; } = 0.5f;
 
         internal float WorldRadius
         {
@@ -99,7 +99,7 @@ namespace UnityEngine
 
         static List<Collider> ActiveColliders()
         {
-            return Host.Components.OfType<Collider>().Where(c => !c._destroyed && c.enabled && c.gameObject.activeInHierarchy).ToList();
+            return Host.Components.OfType<Collider>().Where(c => c.enabled && c.gameObject.activeInHierarchy).ToList();
         }
 
         /// <summary>
