@@ -15,7 +15,7 @@ public class Alert : MonoBehaviour
     {
         player = GameObject.FindGameObjectWithTag("Player");
         // Uses the shared material here; the later seta.material access makes an instance per
-        // arrow.
+        // arrow, destroyed with it.
         seta.sharedMaterial = setaMaterial;
     }
 
@@ -36,8 +36,9 @@ public class Alert : MonoBehaviour
 
             // orientation
             var playerToArrowDir = (seta.transform.position - transform.position).normalized;
-            // Arrows pointing behind the player are strongest; ones in front go negative.
-            float playerViewBonus = Vector3.Dot(playerToArrowDir, player.transform.forward) * -1;
+            // Arrows pointing behind the player are strongest; ones in front go negative. With no
+            // player there is no view, so the arrow fades out.
+            float playerViewBonus = player ? Vector3.Dot(playerToArrowDir, player.transform.forward) * -1 : 0;
             // A value of 1 directly behind gives double strength, so the colour can exceed 1
             // before Lerp clamps it.
             setaColor *= playerViewBonus * 2;
@@ -51,5 +52,10 @@ public class Alert : MonoBehaviour
             // The arrow removes itself once its enemy is gone.
             Destroy(gameObject);
         }
+    }
+
+    void OnDestroy()
+    {
+        Destroy(seta.material);
     }
 }

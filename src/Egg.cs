@@ -25,7 +25,7 @@ public class Egg : MonoBehaviour
     public void Break()
     {
         normal.SetActive(false);
-        broken.SetActive(false);
+        broken.SetActive(true);
         yolk.SetActive(true);
         yolk.transform.localScale = Vector3.one * 0.1f;
     }

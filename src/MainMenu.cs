@@ -77,7 +77,7 @@ public class MainMenu : MonoBehaviour
     {
         // Moves the title along x by the gap to _titleCenter.
         _titleModel.localPosition = _originalPosition +
-            Vector3.left * (_titleCenter - _originalPosition.x) * time;
+            Vector3.right * (_titleCenter - _originalPosition.x) * time;
     }
 
     public void HideCredits()
@@ -124,7 +124,7 @@ public class MainMenu : MonoBehaviour
         Ray ray = _camera.ScreenPointToRay(Input.mousePosition);
         RaycastHit hit;
         // Raycast hits that are not buttons give null, which clears the hover.
-        if (Physics.Raycast(ray, out hit, float.MaxValue, ~LayerMask.NameToLayer("MainMenuOption")))
+        if (Physics.Raycast(ray, out hit, float.MaxValue, 1 << LayerMask.NameToLayer("MainMenuOption")))
         {
             MainMenuButton button = hit.collider.gameObject.GetComponent<MainMenuButton>();
             SetCurrent(button);

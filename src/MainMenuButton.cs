@@ -51,9 +51,8 @@ public class MainMenuButton : MonoBehaviour
 
     void SetTime(float time)
     {
-        // Blends from normal scale (time 0) to hover scale (time 1), then applies a fixed
-        // multiplier.
-        transform.localScale = Vector3.one * (_normalScale + (_hoverScale - _normalScale) * time) * 5009.92f;
+        // Blends from normal scale (time 0) to hover scale (time 1).
+        transform.localScale = Vector3.one * (_normalScale + (_hoverScale - _normalScale) * time);
     }
 
     public void Press()

@@ -77,6 +77,10 @@ public class EnemyTests
         behind.Kill();
         Play.Lines("1");
         Assert.True(behindAlert == null);
+
+        aheadAlert.player = null;
+        Assert.DoesNotContain("Alert", Play.Errors("2"));
+        Assert.False(aheadAlert == null);
     }
 
     [Theory]

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -15,14 +13,14 @@ public class MenuTests
 
         Play.Lines("45");
         Assert.InRange(splash.canvasLogo.alpha, 0.45f, 0.55f);
-        Play.Lines("135");
+        Play.Lines("90");
         Assert.InRange(splash.canvasPatrocinios.alpha, 0.45f, 0.55f);
-        Play.Lines("270");
+        Play.Lines("180");
         Assert.InRange(splash.canvasApoios.alpha, 0.45f, 0.55f);
-        Assert.Equal(0f, splash.canvasPatrocinios.alpha);
+        Assert.InRange(splash.canvasPatrocinios.alpha, 0f, 0.02f);
         Assert.Equal("Splash", SceneManager.GetActiveScene().name);
 
-        Play.Lines("240");
+        Play.Lines("145");
 
         Assert.Equal("Main Menu", SceneManager.GetActiveScene().name);
         Assert.True(splash == null);
@@ -40,19 +38,9 @@ public class MenuTests
 
         Play.Scene(Play.Splash);
         UnityEngine.Object.FindObjectOfType<lanrafen.Splash>().loadSceneStr = null;
-        TextWriter error = Console.Error;
-        var log = new StringWriter();
-        Console.SetError(log);
-        try
-        {
-            Play.Lines("700");
-        }
-        finally
-        {
-            Console.SetError(error);
-        }
+        string log = Play.Errors("700");
 
-        Assert.Contains("Você precisa definir uma cena", log.ToString());
+        Assert.Contains("Você precisa definir uma cena", log);
         Assert.Equal("Splash", SceneManager.GetActiveScene().name);
     }
 
@@ -65,10 +53,10 @@ public class MenuTests
         MainMenuButton credits = UnityEngine.Object.FindObjectOfType<MainMenu>().Buttons[1];
 
         Play.Lines("60 mouse=" + GameScenes.CreditsPoint.x + "," + GameScenes.CreditsPoint.y);
-        Assert.Equal(1.5f * 5009.92f, credits.transform.localScale.x, 0);
+        Assert.Equal(1.5f, credits.transform.localScale.x, 3);
         Play.Lines("60 mouse=0,0");
 
-        Assert.Equal(5009.92f, credits.transform.localScale.x, 0);
+        Assert.Equal(1f, credits.transform.localScale.x, 3);
         Assert.Equal(-2f, chicken.position.y, 2);
     }
 
@@ -97,7 +85,7 @@ public class MenuTests
         Play.Lines("1 mouse=640,266", "1 Fire1", "40");
         menu.ShowCredits();
         Play.Lines("60");
-        Assert.Equal(3f, title.localPosition.x, 3);
+        Assert.Equal(-3f, title.localPosition.x, 3);
         Assert.Equal(1000f, menu.Buttons[2].transform.localPosition.x, 3);
         Assert.Equal(1f, panel.GetComponent<Image>().color.a, 3);
         Assert.Equal(1f, panel.transform.localScale.x, 3);

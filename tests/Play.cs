@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -24,6 +25,26 @@ static class Play
     {
         foreach (string line in lines)
             Program.Play(line);
+    }
+
+    /// <summary>
+    /// Plays the lines and gives what the scripts logged as errors.
+    /// </summary>
+    public static string Errors(params string[] lines)
+    {
+        TextWriter error = System.Console.Error;
+        var log = new StringWriter();
+        System.Console.SetError(log);
+        try
+        {
+            Lines(lines);
+        }
+        finally
+        {
+            System.Console.SetError(error);
+        }
+
+        return log.ToString();
     }
 
     public static T Get<T>(object target, string field)

@@ -46,45 +46,45 @@ namespace lanrafen
 			float t = 0;
 			
 			// t is normalised, so with 1.5 each phase lasts about 1.5 seconds.
-			while(t <= timeBetweenFades)
+			while(t <= 1)
 			{
 				canvasLogo.alpha = Mathf.Lerp(0,1,t);
 				t += Time.deltaTime / timeBetweenFades;
 				yield return null;
 			}
 			
-			// Carries the overshoot into the next phase; for example t at 1.55 continues from
+			// Carries the overshoot into the next phase; for example t at 1.05 continues from
 			// 0.05.
-			t -= timeBetweenFades;
+			t -= 1;
 			
-			while(t <= timeBetweenFades)
+			while(t <= 1)
 			{
 				canvasPatrocinios.alpha = Mathf.Lerp(0,1,t);
 				t += Time.deltaTime / timeBetweenFades;
 				yield return null;		
 			}
 			
-			t -= timeBetweenFades;
+			t -= 1;
 			
-			while(t <= timeBetweenFades)
+			while(t <= 1)
 			{
 				canvasPatrocinios.alpha = Mathf.Lerp(1,0,t);
 				t += Time.deltaTime / timeBetweenFades;
 				yield return null;		
 			}
 
-			t -= timeBetweenFades;
+			t -= 1;
 			
-			while(t <= timeBetweenFades)
+			while(t <= 1)
 			{
 				canvasApoios.alpha = Mathf.Lerp(0,1,t);
 				t += Time.deltaTime / timeBetweenFades;
 				yield return null;		
 			}
 
-			t -= timeBetweenFades;
+			t -= 1;
 			
-			while(t <= timeBetweenFades)
+			while(t <= 1)
 			{
 				canvasLogo.alpha = canvasApoios.alpha = Mathf.Lerp(1,0,t);
 				
