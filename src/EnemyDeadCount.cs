@@ -10,6 +10,6 @@ public class EnemyDeadCount : MonoBehaviour {
 	void Update () {
 
 		// Reads the count every frame rather than reacting to kill events.
-		_text.text = (EnemiesController.Main.EnemyDeadCount).ToString ();
+		_text.text = EnemiesController.Main.EnemyDeadCount.ToString ();
 	}
 }

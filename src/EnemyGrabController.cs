@@ -86,7 +86,7 @@ public class EnemyGrabController : MonoBehaviour
         _player.transform.localRotation = Quaternion.identity;
 
         // The DespairCamera added here is removed in ReleasePlayer.
-        DespairCamera despairCamera = _mainCamera.gameObject.AddComponent<DespairCamera>() as DespairCamera;
+        DespairCamera despairCamera = _mainCamera.gameObject.AddComponent<DespairCamera>();
         despairCamera.Distance = 1f;
         despairCamera.Target = _player.Head;
 

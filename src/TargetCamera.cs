@@ -37,9 +37,8 @@ public class TargetCamera : MonoBehaviour
     private void UpdateTargetTransform()
     {
         Quaternion localRotation = Quaternion.Euler(_rotationOffset);
-        Vector3 localPosition = _positionOffset;
 
-        _targetPosition = _target.position + _target.rotation * localPosition;
+        _targetPosition = _target.position + _target.rotation * _positionOffset;
         // Rotation aims at the target from the camera's current position, not the target pose,
         // then adds the offset.
         _targetRotation = Quaternion.LookRotation(_target.position - transform.position) * localRotation;
